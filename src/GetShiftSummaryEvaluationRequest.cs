@@ -13,3 +13,12 @@ public class GetShiftSummaryEvaluationRequest
     [JsonPropertyName("tasks")]
     public GroupingByTasksDto[] Tasks { get; set; } = null!;
 }
+
+/// <summary>
+/// One task of the shift that the summary is grouped by.
+/// </summary>
+public class GroupingByTasksDto
+{
+    [JsonPropertyName("task_name")]
+    public string TaskName { get; set; } = null!;
+}
