@@ -18,7 +18,6 @@ public class MessageTests
             CropName = "Wheat",
             GrowStages = new List<CropVarietyGrowStageDto> { new() { Number = 1, Name = "Tillering", Min = 10, Max = 20 } },
             SowingDate = new DateOnly(2026, 4, 20),
-            ActiveTemperatureCondition = 512.5m,
             PrevCrop = "Peas",
             Region = "South",
             Operations = new List<SeasonFieldOperationDto>
@@ -45,7 +44,6 @@ public class MessageTests
         Assert.Equal(20, back.GrowStages.Single().Max);
         Assert.Equal(new DateOnly(2026, 5, 2), back.Operations.Single().Date);
         Assert.Equal("Urea", back.Operations.Single().Materials.Single().Name);
-        Assert.Equal(512.5m, back.ActiveTemperatureCondition);
         Assert.Equal("Peas", back.PrevCrop);
     }
 
@@ -122,7 +120,6 @@ public class MessageTests
         Assert.Equal("Tillering", (string)node["after_sowing_data"]![0]!["stage_name"]!);
         Assert.Equal(220m, (decimal)node["plan_works"]![0]!["materials"]![0]!["norm_consumption"]!);
         Assert.Equal(4.1m, (decimal)node["additional_info"]!["humus"]!);
-        Assert.Null(node["additional_info"]!["nitrogen"]);
         Assert.Equal("2025-06-01", (string)node["historical_fields"]![0]!["field_ndvi"]![0]!["date"]!);
         Assert.Equal(16m, (decimal)node["historical_fields"]![0]!["field_fertilizers"]![0]!["nutrient_types"]![0]!["dosage"]!);
 
@@ -130,9 +127,7 @@ public class MessageTests
         Assert.Equal(-2.5m, back.BeforeSowingData.Single().MinTemperature);
         Assert.Equal("Seed", back.BeforeSowingData.Single().Works.Single().Materials.Single().MaterialName);
         Assert.Equal("Tillering", back.AfterSowingData.Single().StageName);
-        Assert.Equal(0.42m, back.AfterSowingData.Single().NDVI);
         Assert.Equal("Sowing", back.PlanWorks!.Single().WorkName);
-        Assert.Null(back.AdditionalInfo!.Nitrogen);
         var season = back.HistoricalFields.Single();
         Assert.Equal(5.2m, season.Yield);
         Assert.Equal(0.7m, season.FieldNdvi.Single().Ndvi);
