@@ -15,7 +15,7 @@ namespace Elladex.Messaging.GptProxy.Recs;
 public class GetSeasonFieldGrowStageEvaluationRequest
 {
     /// <summary>
-    /// Крop Name
+    /// Crop Name
     /// </summary>
     [JsonPropertyName("crop_name")]
     public string? CropName { get; set; }
@@ -36,7 +36,7 @@ public class GetSeasonFieldGrowStageEvaluationRequest
     [JsonPropertyName("sowing_date")]
     public DateOnly SowingDate { get; set; }
     /// <summary>
-    /// Current Date (seriver date)
+    /// Current Date (server date)
     /// </summary>
     [JsonPropertyName("current_date")]
     public DateOnly CurrentDate { get; set; }
